@@ -1,0 +1,38 @@
+namespace Rallaro.ONL {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://zzzs.si/b2b/onl/0001/ISI/ONLISIDataTypes")]
+    public partial class tOdgovorZapisiZdravila {
+        
+        private string uradnoImeZdravilaField;
+        
+        private string zZZSEvidencnaStevilkaReceptaField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string UradnoImeZdravila {
+            get {
+                return this.uradnoImeZdravilaField;
+            }
+            set {
+                this.uradnoImeZdravilaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="integer")]
+        public string ZZZSEvidencnaStevilkaRecepta {
+            get {
+                return this.zZZSEvidencnaStevilkaReceptaField;
+            }
+            set {
+                this.zZZSEvidencnaStevilkaReceptaField = value;
+            }
+        }
+    }
+}
