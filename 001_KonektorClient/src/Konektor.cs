@@ -1,9 +1,6 @@
 using Rallaro.Common;
-using Rallaro.Common.SlovenianHealthInsurance;
 using Rallaro.IHISAdapter;
-using Rallaro.IHISAdapter.SlovenianHealthInsurance.Services;
 using NIJZ.eHealth.IK;
-using NIJZ.eHealth.IK.Interfaces;
 using NIJZ.eHealth.IK.Model;
 using NIJZ.eHealth.IK.Model.EHealthBase;
 using NIJZ.eHealth.IK.Model.Enum;
