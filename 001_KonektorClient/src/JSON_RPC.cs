@@ -74,8 +74,8 @@ namespace KonektorClient
         /// <summary>
         /// Nullable dates, so either end of the search range can be left open.
         /// </summary>
-        public EHealthBase.NullableDateTime datumOd;
-        public EHealthBase.NullableDateTime datumDo;
+        public NIJZ.eHealth.IK.Model.EHealthBase.NullableDateTime datumOd;
+        public NIJZ.eHealth.IK.Model.EHealthBase.NullableDateTime datumDo;
         public S26StatusNapotnice[] statusi;
     }
 

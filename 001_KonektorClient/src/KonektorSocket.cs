@@ -10,6 +10,7 @@ using NIJZ.eHealth.IK.Model.Recepti.Dokumenti;
 using NIJZ.eHealth.IK.Model.Recepti.Zdravila;
 using OtpNet;
 using SocketIOClient;
+using SocketIOClient.Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -63,6 +64,7 @@ namespace KonektorClient
                 await socket.DisconnectAsync();
             }
             socket = new SocketIO(config.SelectedServer);
+            socket.JsonSerializer = new NewtonsoftJsonSerializer();
             InitializeBindings();
             await socket.ConnectAsync();
         }
@@ -628,7 +630,7 @@ namespace KonektorClient
                 hwid = Helpers.GetHwid(),
                 certificate = session.UserCertificate?.SerialNumber,
                 name = session.UserCertificate?.GetNameInfo(System.Security.Cryptography.X509Certificates.X509NameType.SimpleName, false),
-                pc = Environment.MachineName,
+                pc = System.Environment.MachineName,
                 user = WindowsIdentity.GetCurrent().Name,
                 otp = totp.ComputeTotp()
             });

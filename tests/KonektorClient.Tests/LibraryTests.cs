@@ -41,13 +41,14 @@ namespace KonektorClient.Tests
             store.Add(plain);
             try
             {
-                var found = Helpers.GetQualifiedCertificates();
+                var found = Rallaro.Common.Helpers.GetQualifiedCertificates();
 
                 Assert.Single(found.Find(X509FindType.FindBySerialNumber, qualified.SerialNumber, false));
                 Assert.Empty(found.Find(X509FindType.FindBySerialNumber, plain.SerialNumber, false));
             }
             finally
             {
+                store.Remove(qualified);
                 store.Remove(plain);
                 store.Close();
             }

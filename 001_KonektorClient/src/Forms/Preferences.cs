@@ -84,7 +84,7 @@ namespace KonektorClient.Forms
 
         void RefreshCertificates()
         {
-            var certificates = Helpers.GetQualifiedCertificates();
+            var certificates = Rallaro.Common.Helpers.GetQualifiedCertificates();
             // Replaces the list rather than clearing it, so a data source still holding the old
             // list is never changed under it.
             this.certificates = new List<Certificate>(certificates.Count);

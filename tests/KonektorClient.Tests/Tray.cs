@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace KonektorClient.Tests
+{
+    /// <summary>
+    /// The program as TrayAppContext joins it, with the private parts that a running program reaches through its menu.
+    /// </summary>
+    internal sealed class Tray : IDisposable
+    {
+        internal static readonly string ConfigPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "KonektorClient", "config.json");
+
+        internal readonly TrayAppContext Context;
+        internal readonly NotifyIcon Icon;
+        internal readonly Konektor Konektor;
+
+        internal Tray(string cards = IHISAdapterTests.Cards)
+        {
+            IHISAdapterTests.InsertCards(cards);
+            File.Delete(ConfigPath);
+            Context = new TrayAppContext();
+            Icon = Field<NotifyIcon>(Context, "trayIcon");
+            Konektor = Field<Konektor>(Context, "konektor");
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        }
+
+        internal KonektorSession Session => Field<KonektorSession>(Konektor, "session");
+
+        internal IKonektorConfig Config => Field<IKonektorConfig>(Konektor, "config");
+
+        /// <summary>
+        /// Opens the menu, as a right click on the icon does, and gives the texts of its items.
+        /// </summary>
+        internal string[] Menu()
+        {
+            Icon.ContextMenuStrip.Show(0, 0);
+            Icon.ContextMenuStrip.Close();
+            return Icon.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text).ToArray();
+        }
+
+        internal void Click(string text)
+        {
+            Menu();
+            Icon.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == text).PerformClick();
+        }
+
+        internal Color IconColour => Icon.Icon.ToBitmap().GetPixel(8, 8);
+
+        /// <summary>
+        /// Waits for the open form whose texts contain text, closes it and gives its texts.
+        /// </summary>
+        internal static string CloseForm(string text)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    string texts = form.Text + "|" + string.Join("|", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)))
+                        + "|" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
+                    if (texts.Contains(text))
+                    {
+                        form.Invoke((Action)form.Close);
+                        return texts;
+                    }
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        public void Dispose()
+        {
+            Konektor.Dispose();
+            Icon.Visible = false;
+        }
+    }
+}
