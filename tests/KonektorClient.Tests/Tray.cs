@@ -20,13 +20,21 @@ namespace KonektorClient.Tests
         internal readonly NotifyIcon Icon;
         internal readonly Konektor Konektor;
 
-        internal Tray(string cards = IHISAdapterTests.Cards)
+        /// <summary>
+        /// A first start, or with a server a start whose config lists only that server, connected to it.
+        /// </summary>
+        internal Tray(KonektorServer server = null)
         {
-            IHISAdapterTests.InsertCards(cards);
+            IHISAdapterTests.InsertCards(IHISAdapterTests.Cards);
             File.Delete(ConfigPath);
+            if (server != null)
+            {
+                File.WriteAllText(ConfigPath, "{ \"Servers\": [ { \"ServerName\": \"Test\", \"ServerUri\": \"" + server.Uri + "\" } ] }");
+            }
             Context = new TrayAppContext();
             Icon = Field<NotifyIcon>(Context, "trayIcon");
             Konektor = Field<Konektor>(Context, "konektor");
+            server?.WaitFor("connect");
         }
 
         internal static T Field<T>(object owner, string name)

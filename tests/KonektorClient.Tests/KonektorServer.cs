@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace KonektorClient.Tests
+{
+    /// <summary>
+    /// The Konektor server stand-in (stubs/konektor-server), run with node on a port of its own.
+    /// </summary>
+    internal sealed class KonektorServer : IDisposable
+    {
+        static int nextPort = 3100;
+
+        readonly List<string> lines = new List<string>();
+        Process process;
+        internal readonly int Port = Interlocked.Increment(ref nextPort);
+
+        internal KonektorServer()
+        {
+            Start();
+        }
+
+        internal Uri Uri => new Uri($"http://127.0.0.1:{Port}/");
+
+        internal void Start()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(Path.Combine(folder, "stubs", "konektor-server", "server.js")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+            var start = new ProcessStartInfo("node", "server.js")
+            {
+                WorkingDirectory = Path.Combine(folder, "stubs", "konektor-server"),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8
+            };
+            start.EnvironmentVariables["PORT"] = Port.ToString();
+            process = Process.Start(start);
+            process.OutputDataReceived += (sender, e) => { lock (lines) if (e.Data != null) lines.Add(e.Data); };
+            process.BeginOutputReadLine();
+            WaitFor("listening");
+        }
+
+        internal void Stop()
+        {
+            process.Kill();
+            process.WaitForExit();
+            lock (lines) lines.Clear();
+        }
+
+        /// <summary>
+        /// The first line the server printed that starts with start and contains the given text, waiting up to 10 s.
+        /// </summary>
+        internal string WaitFor(string start, string text = "")
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                lock (lines)
+                {
+                    string line = lines.FirstOrDefault(l => l.StartsWith(start + " ") && l.Contains(text)) ?? lines.FirstOrDefault(l => l == start);
+                    if (line != null) return line;
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        internal void Emit(string eventName, string json)
+        {
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                client.UploadString($"{Uri}emit/{eventName}", json);
+            }
+        }
+
+        internal byte[] File(string name)
+        {
+            using (var client = new WebClient())
+            {
+                return client.DownloadData($"{Uri}files/{name}");
+            }
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+        }
+    }
+}
