@@ -301,5 +301,23 @@ namespace KonektorClient.Properties {
                 return ResourceManager.GetString("Konektor_ContextMenu_EReferral", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Prijava v zVEM.
+        /// </summary>
+        internal static string Konektor_ContextMenu_ZVem_LogIn {
+            get {
+                return ResourceManager.GetString("Konektor_ContextMenu_ZVem_LogIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Odjava iz zVEM.
+        /// </summary>
+        internal static string Konektor_ContextMenu_ZVem_LogOut {
+            get {
+                return ResourceManager.GetString("Konektor_ContextMenu_ZVem_LogOut", resourceCulture);
+            }
+        }
     }
 }

@@ -322,8 +322,8 @@ namespace KonektorClient
             {
                 var status = recepti.VrniStatusPrijave();
                 var napotnicaStatus = napotnice.VrniStatusPrijave();
-                // The result is thrown away; the call is made only for its side effect.
-                zVemConnect.VrniStatusPrijave();
+                // The zVEM status decides between its login and logout items below.
+                var zVemStatus = zVemConnect.VrniStatusPrijave();
 
                 var currentUser = new ToolStripMenuItem()
                 {
@@ -404,6 +404,19 @@ namespace KonektorClient
                     referralStatusItem.Click += EReferralLogin;
                 }
                 trayIcon.ContextMenuStrip.Items.Add(referralStatusItem);
+
+                ToolStripMenuItem zVemStatusItem;
+                if (zVemStatus.JePrijavljen)
+                {
+                    zVemStatusItem = new ToolStripMenuItem(Properties.Resources.Konektor_ContextMenu_ZVem_LogOut);
+                    zVemStatusItem.Click += ZVemConnectLogout;
+                }
+                else
+                {
+                    zVemStatusItem = new ToolStripMenuItem(Properties.Resources.Konektor_ContextMenu_ZVem_LogIn);
+                    zVemStatusItem.Click += ZVemConnectLogin;
+                }
+                trayIcon.ContextMenuStrip.Items.Add(zVemStatusItem);
 
                 var logoutItem = new ToolStripMenuItem(Properties.Resources.Konektor_ContextMenu_LogOut);
                 logoutItem.Click += LogoutBtn;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 
 namespace KonektorClient.Tests
 {
@@ -70,6 +71,15 @@ namespace KonektorClient.Tests
                 Thread.Sleep(100);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The first argument of the first such event that a client sent.
+        /// </summary>
+        internal JToken Argument(string eventName, string text = "")
+        {
+            string line = WaitFor(eventName, text);
+            return JArray.Parse(line.Substring(line.IndexOf(' ') + 1))[0];
         }
 
         internal void Emit(string eventName, string json)

@@ -81,7 +81,7 @@ namespace KonektorClient.Tests
                 tray.Session.LoggedIn = true;
                 Assert.Equal(Color.FromArgb(34, 139, 34).ToArgb(), tray.IconColour.ToArgb());
                 Assert.Equal(new[] { "Prijavljeni ste", "Računalnik: PC-1", "ZZZS: odjavljen", "eRecept: odjavljen", "eNapotnica: odjavljen", "",
-                    "Prijava v ZZZS", "Prijava v eRecept", "Prijava v eNapotnico", "Odjava", "", "O programu", "Nastavitve", "Izhod" }, tray.Menu());
+                    "Prijava v ZZZS", "Prijava v eRecept", "Prijava v eNapotnico", "Prijava v zVEM", "Odjava", "", "O programu", "Nastavitve", "Izhod" }, tray.Menu());
 
                 tray.Click("Prijava v ZZZS");
                 tray.Click("Prijava v eRecept");
@@ -104,6 +104,21 @@ namespace KonektorClient.Tests
                 tray.Click("Odjava");
                 Assert.False(tray.Session.LoggedIn);
                 Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), tray.IconColour.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void ZVemMenuItemLogsInAndOut()
+        {
+            using (var tray = new Tray())
+            {
+                tray.Session.LoggedIn = true;
+
+                tray.Click("Prijava v zVEM");
+                Assert.Equal("Odjava iz zVEM", tray.Menu()[9]);
+
+                tray.Click("Odjava iz zVEM");
+                Assert.Equal("Prijava v zVEM", tray.Menu()[9]);
             }
         }
 

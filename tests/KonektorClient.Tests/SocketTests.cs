@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -18,7 +20,7 @@ namespace KonektorClient.Tests
                 tray.Config.AuthSecret = "JBSWY3DPEHPK3PXP";
                 tray.Click("Prijava");
 
-                var login = JArray.Parse(server.WaitFor("login").Substring(6))[0];
+                var login = server.Argument("login");
                 Assert.Equal(Helpers.GetHwid(), (string)login["hwid"]);
                 Assert.Matches("^[0-9]{6}$", (string)login["otp"]);
                 Assert.Contains("Licenčni ključ ni veljaven.", Tray.CloseForm("Licenčni ključ ni veljaven."));
@@ -97,9 +99,30 @@ namespace KonektorClient.Tests
                 tray.Session.LoggedIn = true;
                 tray.Click("Prijava v ZZZS");
 
-                var update = JArray.Parse(server.WaitFor("client-update", "\"ihis\":true").Substring(14))[0];
+                var update = server.Argument("client-update", "\"ihis\":true");
                 Assert.Equal("12345", (string)update["izvajalec"]);
                 Assert.False((bool)update["ereceptiPrijava"]);
+            }
+        }
+    
+        [Fact]
+        public void TheJwtRequestGivesATokenOnlyAfterTheZVemLogin()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = new Tray(server))
+            {
+                tray.Session.LoggedIn = true;
+                server.Emit("request-ZVemConnectJwtZeton", "\"j1\"");
+                Assert.Contains("\"data\":null", server.WaitFor("response-ZVemConnectJwtZeton", "j1"));
+
+                tray.Click("Prijava v zVEM");
+                server.Emit("request-ZVemConnectJwtZeton", "\"j2\"");
+
+                string jwt = (string)server.Argument("response-ZVemConnectJwtZeton", "j2")["data"];
+                string payload = jwt.Split('.')[1].Replace('-', '+').Replace('_', '/');
+                var claims = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(payload.PadRight((payload.Length + 3) / 4 * 4, '='))));
+                Assert.Equal("NOVAK JANEZ", (string)claims["sub"]);
+                Assert.Equal(3600, (long)claims["exp"] - (long)claims["iat"]);
             }
         }
     }
