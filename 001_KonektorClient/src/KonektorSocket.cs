@@ -50,11 +50,11 @@ namespace KonektorClient
         {
             if (socket.ServerUri != config.SelectedServer)
             {
-                socket.DisconnectAsync();
+                // The disconnect handler connects again, now to the new server; a second connect here would race it.
                 socket.ServerUri = config.SelectedServer;
+                socket.DisconnectAsync();
                 session.Authorized = false;
                 session.LoginToken = null;
-                socket.ConnectAsync();
             }
         }
         async void Initialize()
