@@ -57,15 +57,15 @@ namespace KonektorClient.Tests
         }
 
         /// <summary>
-        /// The first line the server printed that starts with start and contains the given text, waiting up to 10 s.
+        /// The first line the server printed that starts with start and contains the given text, waiting up to the seconds.
         /// </summary>
-        internal string WaitFor(string start, string text = "")
+        internal string WaitFor(string start, string text = "", int seconds = 10)
         {
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < seconds * 10; i++)
             {
                 lock (lines)
                 {
-                    string line = lines.FirstOrDefault(l => l.StartsWith(start + " ") && l.Contains(text)) ?? lines.FirstOrDefault(l => l == start);
+                    string line = lines.FirstOrDefault(l => l.StartsWith(start) && l.Contains(text)) ?? lines.FirstOrDefault(l => l == start);
                     if (line != null) return line;
                 }
                 Thread.Sleep(100);
