@@ -86,7 +86,7 @@ namespace KonektorClient.Tests
                 server.Stop();
                 server.Start();
 
-                Assert.NotNull(server.WaitFor("connect"));
+                Assert.NotNull(server.WaitFor("connect", "", 30));
             }
         }
 

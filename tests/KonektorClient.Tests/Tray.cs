@@ -71,15 +71,20 @@ namespace KonektorClient.Tests
         {
             for (int i = 0; i < 100; i++)
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
                 {
                     string texts = form.Text + "|" + string.Join("|", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)))
                         + "|" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
                     if (texts.Contains(text))
                     {
+                        // A close that comes before the box runs its own loop is lost: it is tried again.
                         form.Invoke((Action)form.Close);
-                        return texts;
+                        Thread.Sleep(100);
+                        if (!Application.OpenForms.Cast<Form>().Contains(form))
+                        {
+                            return texts;
+                        }
                     }
                 }
                 Thread.Sleep(100);
@@ -87,10 +92,42 @@ namespace KonektorClient.Tests
             return null;
         }
 
+        /// <summary>
+        /// Waits for the prompt with that caption and answers it.
+        /// </summary>
+        internal static void AnswerPrompt(string caption, string answer)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.Text == caption);
+                if (prompt != null)
+                {
+                    prompt.Invoke((Action)(() =>
+                    {
+                        prompt.Controls.OfType<TextBox>().Single().Text = answer;
+                        prompt.Controls.OfType<Button>().Single().PerformClick();
+                    }));
+                    Thread.Sleep(100);
+                    if (!Application.OpenForms.Cast<Form>().Contains(prompt))
+                    {
+                        return;
+                    }
+                }
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// Ends the program's parts as its exit does, and its connection as the end of its process would.
+        /// </summary>
         public void Dispose()
         {
             Konektor.Dispose();
             Icon.Visible = false;
+            var socket = Field<SocketIOClient.SocketIO>(Field<KonektorSocket>(Konektor, "socket"), "socket");
+            typeof(SocketIOClient.SocketIO).GetField("OnDisconnected", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(socket, null);
+            socket.Options.Reconnection = false;
+            socket.DisconnectAsync();
         }
     }
 }

@@ -1,0 +1,157 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace KonektorClient.Tests
+{
+    /// <summary>
+    /// The eNapotnica and work-order requests, end to end through the server stand-in, the program and the eHealth stand-in.
+    /// </summary>
+    public class NapotnicaTests
+    {
+        const string Napotnica = "<Napotnica><ZZZSStevilkaPacienta>987654321</ZZZSStevilkaPacienta><IdZdravnika>12345</IdZdravnika>"
+            + "<SifraStoritve>1234P</SifraStoritve></Napotnica>";
+
+        static XmlDocument Xml(JToken exchange)
+        {
+            var document = new XmlDocument();
+            document.LoadXml((string)exchange["data"]);
+            return document;
+        }
+
+        static Tray LoggedIn(KonektorServer server)
+        {
+            var tray = new Tray(server);
+            tray.Session.LoggedIn = true;
+            tray.Click("Prijava v eNapotnico");
+            return tray;
+        }
+
+        static string Submit(KonektorServer server, string id, string eventName = "request-NapotnicaPredpis", string document = Napotnica)
+        {
+            server.Emit(eventName, new JObject { ["id"] = id, ["data"] = document, ["chronicStatus"] = 1 }.ToString());
+            return Xml(server.Argument(eventName.Replace("request-", "response-"), id)).SelectSingleNode("//IdDokumenta")?.InnerText;
+        }
+
+        static XmlNodeList Search(KonektorServer server, string id, JObject query)
+        {
+            query["id"] = id;
+            server.Emit("request-NapotnicaIskanje", query.ToString());
+            return Xml(server.Argument("response-NapotnicaIskanje", id)).SelectNodes("//Napotnice/Napotnica");
+        }
+
+        [Fact]
+        public void PredpisSubmitsAndADuplicateNeedsAReason()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                string first = Submit(server, "n1");
+                var submitted = Search(server, "i1", new JObject { ["pacientZzzsId"] = "987654321" });
+                Assert.Equal(first, submitted[0]["Id"].InnerText);
+                Assert.Equal("VZS-1234P", submitted[0]["SmernicaId"].InnerText);
+                Assert.Equal("Kronicno", submitted[0]["KronicnoStanje"].InnerText);
+
+                server.Emit("request-NapotnicaPredpis", new JObject { ["id"] = "n2", ["data"] = Napotnica }.ToString());
+                Tray.AnswerPrompt("eZdravje", "Drugo mnenje");
+                Assert.Contains("Za pacienta že obstaja veljaven dokument", Tray.CloseForm("Napaka v eZdravju"));
+
+                string second = Xml(server.Argument("response-NapotnicaPredpis", "n2")).SelectSingleNode("//IdDokumenta").InnerText;
+                Assert.NotEqual(first, second);
+                Assert.Equal(2, Search(server, "i2", new JObject { ["pacientZzzsId"] = "987654321" }).Count);
+            }
+        }
+
+        [Fact]
+        public void IskanjeFiltersByPatientDoctorDatesAndStatus()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                string id = Submit(server, "n1");
+                Submit(server, "n2", document: Napotnica.Replace("987654321", "111111111").Replace("12345", "54321"));
+
+                Assert.Equal(2, Search(server, "i1", new JObject()).Count);
+                Assert.Equal(id, Search(server, "i2", new JObject { ["pacientZzzsId"] = "987654321" })[0]["Id"].InnerText);
+                Assert.Single(Search(server, "i3", new JObject { ["zdravnikId"] = "54321" }).Cast<XmlNode>());
+                Assert.Empty(Search(server, "i4", new JObject { ["datumOd"] = new JObject { ["Value"] = DateTime.Now.AddDays(1) } }));
+                Assert.Equal(2, Search(server, "i5", new JObject { ["datumDo"] = new JObject { ["Value"] = DateTime.Now.AddDays(1) } }).Count);
+                Assert.Empty(Search(server, "i6", new JObject { ["statusi"] = new JArray(1) }));
+            }
+        }
+
+        [Fact]
+        public void PdfIsPutToTheUrlAndAnswered()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                string id = Submit(server, "n1");
+                string url = server.Uri + "files/napotnica.pdf";
+
+                server.Emit("request-NapotnicaPDF", new JObject { ["id"] = "p1", ["pacientZzzsId"] = "987654321", ["idNapotnice"] = id, ["s3Url"] = url }.ToString());
+
+                Assert.Equal(url, (string)server.Argument("response-NapotnicaPDF", "p1")["data"]);
+                Assert.Contains($"<Id>{id}</Id>", Encoding.UTF8.GetString(server.File("napotnica.pdf")));
+            }
+        }
+
+        [Fact]
+        public void PodaljsanjeMovesTheValidityAndRazveljavitevCancels()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                string id = Submit(server, "n1");
+                var before = XmlConvert.ToDateTime(Search(server, "i1", new JObject())[0]["VeljavnaDo"].InnerText, XmlDateTimeSerializationMode.Local);
+
+                server.Emit("request-NapotnicaPodaljsanje", new JObject { ["id"] = "d1", ["pacientZzzsId"] = "987654321", ["idNapotnice"] = id, ["months"] = 3 }.ToString());
+                Assert.Equal("<OK></OK>", (string)server.Argument("response-NapotnicaPodaljsanje", "d1")["data"]);
+                var after = XmlConvert.ToDateTime(Search(server, "i2", new JObject())[0]["VeljavnaDo"].InnerText, XmlDateTimeSerializationMode.Local);
+                Assert.Equal(before.AddMonths(3), after);
+
+                server.Emit("request-NapotnicaRazveljavitev", new JObject { ["id"] = "r1", ["napotnicaId"] = id, ["pacientZzzsId"] = "987654321" }.ToString());
+                Assert.Equal(id, Xml(server.Argument("response-NapotnicaRazveljavitev", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
+                Assert.Single(Search(server, "i3", new JObject { ["statusi"] = new JArray(1) }).Cast<XmlNode>());
+            }
+        }
+
+        [Fact]
+        public void WorkOrdersAreSubmittedWithTheDuplicateRuleAndCancelled()
+        {
+            const string nalog = "<DelovniNalog><ZZZSStevilkaPacienta>987654321</ZZZSStevilkaPacienta><SifraStoritve>DN1</SifraStoritve></DelovniNalog>";
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                string id = Submit(server, "w1", "request-DelovniNalogPredpis", nalog);
+
+                server.Emit("request-DelovniNalogPredpis", new JObject { ["id"] = "w2", ["data"] = nalog }.ToString());
+                Tray.AnswerPrompt("eZdravje", "Ponovitev");
+                Assert.NotNull(Tray.CloseForm("Napaka v eZdravju"));
+                Assert.NotNull(Xml(server.Argument("response-DelovniNalogPredpis", "w2")).SelectSingleNode("//IdDokumenta"));
+
+                server.Emit("request-DelovniNalogRazveljavitev", new JObject { ["id"] = "r1", ["napotnicaId"] = id, ["pacientZzzsId"] = "987654321" }.ToString());
+                Assert.Equal(id, Xml(server.Argument("response-DelovniNalogRazveljavitev", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
+            }
+        }
+
+        [Fact]
+        public void AnUnknownReferralGetsNapakaAndNothingBack()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = LoggedIn(server))
+            {
+                server.Emit("request-NapotnicaPodaljsanje", "{ \"id\": \"d1\", \"pacientZzzsId\": \"987654321\", \"idNapotnice\": \"x\", \"months\": 3 }");
+                Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));
+
+                server.Emit("request-NapotnicaPDF", "{ \"id\": \"p1\", \"pacientZzzsId\": \"987654321\", \"idNapotnice\": \"x\", \"s3Url\": \"" + server.Uri + "files/x\" }");
+                Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));
+
+                Assert.Null(server.WaitFor("response-Napotnica", "\"id\":", 1));
+            }
+        }
+    }
+}
