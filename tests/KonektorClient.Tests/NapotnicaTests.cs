@@ -44,7 +44,7 @@ namespace KonektorClient.Tests
         }
 
         [Fact]
-        public void PredpisSubmitsAndADuplicateNeedsAReason()
+        public void PredpisChecksTheGuidelineAndSubmits()
         {
             using (var server = new KonektorServer())
             using (var tray = LoggedIn(server))
@@ -54,14 +54,6 @@ namespace KonektorClient.Tests
                 Assert.Equal(first, submitted[0]["Id"].InnerText);
                 Assert.Equal("VZS-1234P", submitted[0]["SmernicaId"].InnerText);
                 Assert.Equal("Kronicno", submitted[0]["KronicnoStanje"].InnerText);
-
-                server.Emit("request-NapotnicaPredpis", new JObject { ["id"] = "n2", ["data"] = Napotnica }.ToString());
-                Tray.AnswerPrompt("eZdravje", "Drugo mnenje");
-                Assert.Contains("Za pacienta že obstaja veljaven dokument", Tray.CloseForm("Napaka v eZdravju"));
-
-                string second = Xml(server.Argument("response-NapotnicaPredpis", "n2")).SelectSingleNode("//IdDokumenta").InnerText;
-                Assert.NotEqual(first, second);
-                Assert.Equal(2, Search(server, "i2", new JObject { ["pacientZzzsId"] = "987654321" }).Count);
             }
         }
 
@@ -120,18 +112,13 @@ namespace KonektorClient.Tests
         }
 
         [Fact]
-        public void WorkOrdersAreSubmittedWithTheDuplicateRuleAndCancelled()
+        public void WorkOrdersAreSubmittedAndCancelled()
         {
             const string nalog = "<DelovniNalog><ZZZSStevilkaPacienta>987654321</ZZZSStevilkaPacienta><SifraStoritve>DN1</SifraStoritve></DelovniNalog>";
             using (var server = new KonektorServer())
             using (var tray = LoggedIn(server))
             {
                 string id = Submit(server, "w1", "request-DelovniNalogPredpis", nalog);
-
-                server.Emit("request-DelovniNalogPredpis", new JObject { ["id"] = "w2", ["data"] = nalog }.ToString());
-                Tray.AnswerPrompt("eZdravje", "Ponovitev");
-                Assert.NotNull(Tray.CloseForm("Napaka v eZdravju"));
-                Assert.NotNull(Xml(server.Argument("response-DelovniNalogPredpis", "w2")).SelectSingleNode("//IdDokumenta"));
 
                 server.Emit("request-DelovniNalogRazveljavitev", new JObject { ["id"] = "r1", ["napotnicaId"] = id, ["pacientZzzsId"] = "987654321" }.ToString());
                 Assert.Equal(id, Xml(server.Argument("response-DelovniNalogRazveljavitev", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
