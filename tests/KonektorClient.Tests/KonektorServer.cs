@@ -82,6 +82,16 @@ namespace KonektorClient.Tests
             return JArray.Parse(line.Substring(line.IndexOf(' ') + 1))[0];
         }
 
+        /// <summary>
+        /// The XML that a client sent back in the first such exchange.
+        /// </summary>
+        internal System.Xml.XmlDocument Answer(string eventName, string text)
+        {
+            var document = new System.Xml.XmlDocument();
+            document.LoadXml((string)Argument(eventName, text)["data"]);
+            return document;
+        }
+
         internal void Emit(string eventName, string json)
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })

@@ -15,39 +15,24 @@ namespace KonektorClient.Tests
         const string Napotnica = "<Napotnica><ZZZSStevilkaPacienta>987654321</ZZZSStevilkaPacienta><IdZdravnika>12345</IdZdravnika>"
             + "<SifraStoritve>1234P</SifraStoritve></Napotnica>";
 
-        static XmlDocument Xml(JToken exchange)
-        {
-            var document = new XmlDocument();
-            document.LoadXml((string)exchange["data"]);
-            return document;
-        }
-
-        static Tray LoggedIn(KonektorServer server)
-        {
-            var tray = new Tray(server);
-            tray.Session.LoggedIn = true;
-            tray.Click("Prijava v eNapotnico");
-            return tray;
-        }
-
         static string Submit(KonektorServer server, string id, string eventName = "request-NapotnicaPredpis", string document = Napotnica)
         {
             server.Emit(eventName, new JObject { ["id"] = id, ["data"] = document, ["chronicStatus"] = 1 }.ToString());
-            return Xml(server.Argument(eventName.Replace("request-", "response-"), id)).SelectSingleNode("//IdDokumenta")?.InnerText;
+            return server.Answer(eventName.Replace("request-", "response-"), id).SelectSingleNode("//IdDokumenta")?.InnerText;
         }
 
         static XmlNodeList Search(KonektorServer server, string id, JObject query)
         {
             query["id"] = id;
             server.Emit("request-NapotnicaIskanje", query.ToString());
-            return Xml(server.Argument("response-NapotnicaIskanje", id)).SelectNodes("//Napotnice/Napotnica");
+            return server.Answer("response-NapotnicaIskanje", id).SelectNodes("//Napotnice/Napotnica");
         }
 
         [Fact]
         public void PredpisChecksTheGuidelineAndSubmits()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 string first = Submit(server, "n1");
                 var submitted = Search(server, "i1", new JObject { ["pacientZzzsId"] = "987654321" });
@@ -61,7 +46,7 @@ namespace KonektorClient.Tests
         public void IskanjeFiltersByPatientDoctorDatesAndStatus()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 string id = Submit(server, "n1");
                 Submit(server, "n2", document: Napotnica.Replace("987654321", "111111111").Replace("12345", "54321"));
@@ -79,7 +64,7 @@ namespace KonektorClient.Tests
         public void PdfIsPutToTheUrlAndAnswered()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 string id = Submit(server, "n1");
                 string url = server.Uri + "files/napotnica.pdf";
@@ -95,7 +80,7 @@ namespace KonektorClient.Tests
         public void PodaljsanjeMovesTheValidityAndRazveljavitevCancels()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 string id = Submit(server, "n1");
                 var before = XmlConvert.ToDateTime(Search(server, "i1", new JObject())[0]["VeljavnaDo"].InnerText, XmlDateTimeSerializationMode.Local);
@@ -106,7 +91,7 @@ namespace KonektorClient.Tests
                 Assert.Equal(before.AddMonths(3), after);
 
                 server.Emit("request-NapotnicaRazveljavitev", new JObject { ["id"] = "r1", ["napotnicaId"] = id, ["pacientZzzsId"] = "987654321" }.ToString());
-                Assert.Equal(id, Xml(server.Argument("response-NapotnicaRazveljavitev", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
+                Assert.Equal(id, server.Answer("response-NapotnicaRazveljavitev", "r1").SelectSingleNode("//IdDokumenta").InnerText);
                 Assert.Single(Search(server, "i3", new JObject { ["statusi"] = new JArray(1) }).Cast<XmlNode>());
             }
         }
@@ -116,12 +101,12 @@ namespace KonektorClient.Tests
         {
             const string nalog = "<DelovniNalog><ZZZSStevilkaPacienta>987654321</ZZZSStevilkaPacienta><SifraStoritve>DN1</SifraStoritve></DelovniNalog>";
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 string id = Submit(server, "w1", "request-DelovniNalogPredpis", nalog);
 
                 server.Emit("request-DelovniNalogRazveljavitev", new JObject { ["id"] = "r1", ["napotnicaId"] = id, ["pacientZzzsId"] = "987654321" }.ToString());
-                Assert.Equal(id, Xml(server.Argument("response-DelovniNalogRazveljavitev", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
+                Assert.Equal(id, server.Answer("response-DelovniNalogRazveljavitev", "r1").SelectSingleNode("//IdDokumenta").InnerText);
             }
         }
 
@@ -129,7 +114,7 @@ namespace KonektorClient.Tests
         public void AnUnknownReferralGetsNapakaAndNothingBack()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
             {
                 server.Emit("request-NapotnicaPodaljsanje", "{ \"id\": \"d1\", \"pacientZzzsId\": \"987654321\", \"idNapotnice\": \"x\", \"months\": 3 }");
                 Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));

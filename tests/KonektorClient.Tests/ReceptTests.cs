@@ -14,41 +14,26 @@ namespace KonektorClient.Tests
             + "<PredpisanoZdravilo><Zdravilo>Aspirin</Zdravilo></PredpisanoZdravilo><PredpisanoZdravilo><Zdravilo>Lekadol</Zdravilo></PredpisanoZdravilo>"
             + "</PredpisanaZdravila></PaketReceptov>";
 
-        static XmlDocument Xml(JToken exchange)
-        {
-            var document = new XmlDocument();
-            document.LoadXml((string)exchange["data"]);
-            return document;
-        }
-
-        static Tray LoggedIn(KonektorServer server)
-        {
-            var tray = new Tray(server);
-            tray.Session.LoggedIn = true;
-            tray.Click("Prijava v eRecept");
-            return tray;
-        }
-
         /// <summary>
         /// Submits the package and gives its id.
         /// </summary>
         static string Submit(KonektorServer server)
         {
             server.Emit("request-ReceptPredpis", new JObject { ["id"] = "p1", ["data"] = Paket }.ToString());
-            return Xml(server.Argument("response-ReceptPredpis", "p1")).SelectSingleNode("//IdDokumenta").InnerText;
+            return server.Answer("response-ReceptPredpis", "p1").SelectSingleNode("//IdDokumenta").InnerText;
         }
 
         static XmlNodeList Search(KonektorServer server, string paketId, string id)
         {
             server.Emit("request-ReceptIskanje", new JObject { ["id"] = id, ["data"] = $"<IsciRecepte2Zahteva><IdPaketaReceptov>{paketId}</IdPaketaReceptov></IsciRecepte2Zahteva>" }.ToString());
-            return Xml(server.Argument("response-ReceptIskanje", id)).SelectNodes("//Recepti/PredpisanoZdravilo");
+            return server.Answer("response-ReceptIskanje", id).SelectNodes("//Recepti/PredpisanoZdravilo");
         }
 
         [Fact]
         public void PredpisSubmitsThePackageAndIskanjeFindsIt()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eRecept"))
             {
                 string paketId = Submit(server);
 
@@ -63,13 +48,13 @@ namespace KonektorClient.Tests
         public void RazveljavitevPredpisCancelsOnlyTheListedPrescriptions()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eRecept"))
             {
                 string paketId = Submit(server);
                 string first = Search(server, paketId, "i1")[0]["Id"].InnerText;
 
                 server.Emit("request-ReceptRazveljavitevPredpis", new JObject { ["id"] = "r1", ["paketId"] = paketId, ["predpisiId"] = new JArray(first), ["razlog"] = "Napaka" }.ToString());
-                Assert.Equal(paketId, Xml(server.Argument("response-ReceptRazveljavitevPredpis", "r1")).SelectSingleNode("//IdDokumenta").InnerText);
+                Assert.Equal(paketId, server.Answer("response-ReceptRazveljavitevPredpis", "r1").SelectSingleNode("//IdDokumenta").InnerText);
 
                 Assert.Equal(new[] { "true", "false" }, Search(server, paketId, "i2").Cast<XmlNode>().Select(n => n["Razveljavljeno"].InnerText));
             }
@@ -79,7 +64,7 @@ namespace KonektorClient.Tests
         public void RazveljavitevPaketCancelsTheWholePackage()
         {
             using (var server = new KonektorServer())
-            using (var tray = LoggedIn(server))
+            using (var tray = Tray.LoggedIn(server, "Prijava v eRecept"))
             {
                 string paketId = Submit(server);
 

@@ -37,6 +37,18 @@ namespace KonektorClient.Tests
             server?.WaitFor("connect");
         }
 
+        /// <summary>
+        /// A start connected to the server, with the session logged in (as login-success would) and the service's
+        /// login item clicked.
+        /// </summary>
+        internal static Tray LoggedIn(KonektorServer server, string loginItem)
+        {
+            var tray = new Tray(server);
+            tray.Session.LoggedIn = true;
+            tray.Click(loginItem);
+            return tray;
+        }
+
         internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
