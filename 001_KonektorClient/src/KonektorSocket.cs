@@ -83,11 +83,13 @@ namespace KonektorClient
                 };
                 _ = socket.EmitAsync("login", data);
             };
-            socket.OnDisconnected += delegate
+            socket.OnDisconnected += (sender, reason) =>
             {
                 session.LoggedIn = false;
                 session.Processing = false;
-                _ = socket.ConnectAsync();
+                // After a lost connection the socket reconnects by itself; a second connect would race it.
+                if (reason == DisconnectReason.IOServerDisconnect || reason == DisconnectReason.IOClientDisconnect)
+                    _ = socket.ConnectAsync();
             };
 
             socket.On("login-success", (loginData) =>
