@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -39,6 +40,27 @@ namespace KonektorClient.Tests
                 Assert.Equal(first, submitted[0]["Id"].InnerText);
                 Assert.Equal("VZS-1234P", submitted[0]["SmernicaId"].InnerText);
                 Assert.Equal("Kronicno", submitted[0]["KronicnoStanje"].InnerText);
+            }
+        }
+
+        [Fact]
+        public void ADuplicateIsResubmittedWithTheReason()
+        {
+            using (var server = new KonektorServer())
+            using (var tray = Tray.LoggedIn(server, "Prijava v eNapotnico"))
+            {
+                Submit(server, "n1");
+
+                server.Emit("request-NapotnicaPredpis", new JObject { ["id"] = "n2", ["data"] = Napotnica }.ToString());
+                // The box and the prompt open together, and under Mono a modal loop disables the forms already open:
+                // the one that opened first waits for the other, so both are answered at once.
+                var answered = Task.Run(() => Tray.AnswerPrompt("eZdravje", "Drugo mnenje"));
+                Assert.Contains("Za pacienta že obstaja veljaven dokument", Tray.CloseForm("Napaka v eZdravju"));
+                answered.Wait();
+
+                string second = server.Answer("response-NapotnicaPredpis", "n2").SelectSingleNode("//IdDokumenta").InnerText;
+                var duplicate = Search(server, "i1", new JObject()).Cast<XmlNode>().Single(napotnica => napotnica["Id"].InnerText == second);
+                Assert.Equal("Drugo mnenje", duplicate["RazlogDuplikata"].InnerText);
             }
         }
 
