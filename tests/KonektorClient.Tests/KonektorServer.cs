@@ -58,11 +58,14 @@ namespace KonektorClient.Tests
 
         /// <summary>
         /// The first line the server printed that starts with start and contains the given text, waiting up to the seconds.
+        /// With pump, the calling thread's messages are pumped while it waits: the socket's own continuations run on the
+        /// message loop of the thread that made or changed it, as the running program's loop does.
         /// </summary>
-        internal string WaitFor(string start, string text = "", int seconds = 10)
+        internal string WaitFor(string start, string text = "", int seconds = 10, bool pump = false)
         {
             for (int i = 0; i < seconds * 10; i++)
             {
+                if (pump) System.Windows.Forms.Application.DoEvents();
                 lock (lines)
                 {
                     string line = lines.FirstOrDefault(l => l.StartsWith(start) && l.Contains(text)) ?? lines.FirstOrDefault(l => l == start);

@@ -109,14 +109,8 @@ namespace KonektorClient.Tests
                 tray.Session.LoggedIn = true;
 
                 tray.Config.SelectedServer = second.Uri;
-                // The socket's own continuations run on the message loop of the thread that changed the setting.
-                for (int i = 0; i < 20; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                }
 
-                Assert.NotNull(second.WaitFor("connect"));
+                Assert.NotNull(second.WaitFor("connect", pump: true));
                 Assert.False(tray.Session.LoggedIn);
             }
         }

@@ -86,14 +86,7 @@ namespace KonektorClient.Tests
                 server.Stop();
                 server.Start();
 
-                // The socket's own continuations run on the message loop of the thread that made it.
-                string connect = null;
-                for (int i = 0; i < 30 && connect == null; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    connect = server.WaitFor("connect", "", 1);
-                }
-                Assert.NotNull(connect);
+                Assert.NotNull(server.WaitFor("connect", seconds: 30, pump: true));
             }
         }
 
