@@ -14,7 +14,18 @@ namespace KonektorClient.Tests
     /// </summary>
     internal sealed class Tray : IDisposable
     {
-        internal static readonly string ConfigPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "KonektorClient", "config.json");
+        internal static readonly string ConfigPath;
+
+        /// <summary>
+        /// The tests keep the program's settings in a folder of their own, which Mono gives as LocalApplicationData
+        /// when XDG_DATA_HOME names it, so that a run leaves the user's settings file as it found it.
+        /// </summary>
+        static Tray()
+        {
+            System.Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "KonektorClient.Tests"));
+            ConfigPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "KonektorClient", "config.json");
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
+        }
 
         internal readonly TrayAppContext Context;
         internal readonly NotifyIcon Icon;
