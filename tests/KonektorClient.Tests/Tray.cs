@@ -92,27 +92,13 @@ namespace KonektorClient.Tests
         /// </summary>
         internal static string CloseForm(string text)
         {
-            for (int i = 0; i < 100; i++)
+            return Handle(form =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
-                {
-                    string texts = form.Text + "|" + string.Join("|", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)))
-                        + "|" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
-                    if (texts.Contains(text))
-                    {
-                        // A close that comes before the box runs its own loop is lost: it is tried again.
-                        form.Invoke((Action)form.Close);
-                        Thread.Sleep(100);
-                        if (!Application.OpenForms.Cast<Form>().Contains(form))
-                        {
-                            return texts;
-                        }
-                    }
-                }
-                Thread.Sleep(100);
-            }
-            return null;
+                string texts = form.Text + "|" + string.Join("|", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)))
+                    + "|" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
+                return texts.Contains(text) ? texts : null;
+            }, form => form.Close());
         }
 
         /// <summary>
@@ -120,24 +106,38 @@ namespace KonektorClient.Tests
         /// </summary>
         internal static void AnswerPrompt(string caption, string answer)
         {
+            Handle(form => form.Text == caption ? caption : null, prompt =>
+            {
+                prompt.Controls.OfType<TextBox>().Single().Text = answer;
+                prompt.Controls.OfType<Button>().Single().PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Waits for a visible form that match gives a value for, and does act on the form's thread until the form is
+        /// gone. Gives that value, or null when no such form went.
+        /// </summary>
+        static string Handle(Func<Form, string> match, Action<Form> act)
+        {
             for (int i = 0; i < 100; i++)
             {
-                var prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.Text == caption);
-                if (prompt != null)
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
                 {
-                    prompt.Invoke((Action)(() =>
+                    string found = match(form);
+                    if (found != null)
                     {
-                        prompt.Controls.OfType<TextBox>().Single().Text = answer;
-                        prompt.Controls.OfType<Button>().Single().PerformClick();
-                    }));
-                    Thread.Sleep(100);
-                    if (!Application.OpenForms.Cast<Form>().Contains(prompt))
-                    {
-                        return;
+                        // An act that comes before the form runs its own loop is lost: it is tried again.
+                        form.Invoke((Action)(() => act(form)));
+                        Thread.Sleep(100);
+                        if (!Application.OpenForms.Cast<Form>().Contains(form))
+                        {
+                            return found;
+                        }
                     }
                 }
                 Thread.Sleep(100);
             }
+            return null;
         }
 
         /// <summary>
