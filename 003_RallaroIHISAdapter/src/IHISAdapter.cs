@@ -39,9 +39,10 @@ namespace Rallaro.IHISAdapter
         /// <returns>IHISAnswer</returns>
         public IHISAnswer Login()
         {
-            // A session is reused while the handle is nonzero, so a repeated call returns the XML
-            // from the earlier login without calling the driver again.
-            if (handle == 0)
+            // A session is reused while the handle is positive, so a repeated call returns the XML
+            // from the earlier login without calling the driver again; after a failed login it is
+            // called again.
+            if (handle <= 0)
             {
                 int size = 0;
                 // Only the first call's return value is kept as the session handle; the second

@@ -73,7 +73,7 @@ namespace KonektorClient.Tests
         }
 
         [Fact]
-        public void LoginWithNoCardGivesTheError()
+        public void LoginWithNoCardGivesTheErrorAndTheNextLoginTriesAgain()
         {
             InsertCards(null);
 
@@ -84,6 +84,12 @@ namespace KonektorClient.Tests
             Assert.Equal("IHIS-101", answer.Error.Code);
             Assert.Equal("Kartica ni vstavljena v čitalnik.", answer.Error.Error);
             Assert.False(string.IsNullOrEmpty(answer.Error.CorrectionTip));
+
+            InsertCards(Cards);
+
+            Assert.Equal(Status.OK, ihis.Login().Status);
+            Assert.True(ihis.IsLoggedIn);
+            Assert.Equal("NOVAK JANEZ", ihis.UserName);
         }
 
         [Fact]
