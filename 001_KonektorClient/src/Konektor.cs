@@ -38,14 +38,24 @@ namespace KonektorClient
         }
 
         /// <summary>
-        /// async void: nothing awaits this, so an exception thrown while checking or applying
-        /// updates is not handled by the constructor.
+        /// async void: nothing awaits this, so a failed check is caught here and start-up goes on
+        /// without updating.
         /// </summary>
         private static async void CheckForUpdates(Action callback)
         {
             using (var updateManager = new UpdateManager(Properties.Settings.Default.UpdateServer))
             {
-                var updates = await updateManager.CheckForUpdate().ConfigureAwait(true);
+                UpdateInfo updates;
+                try
+                {
+                    updates = await updateManager.CheckForUpdate().ConfigureAwait(true);
+                }
+                catch (Exception)
+                {
+                    // The update server can't be reached or the check failed otherwise.
+                    callback();
+                    return;
+                }
 
                 // A null installed version means the app is not running from a Squirrel install,
                 // so updating is skipped and start-up goes on.

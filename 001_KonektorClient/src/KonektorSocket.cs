@@ -279,7 +279,14 @@ namespace KonektorClient
                 var razveljavitev = input.GetValue<Razveljavitev>();
                 Thread thread = new Thread(() =>
                 {
-                    PaketReceptov paketReceptov = recepti.VrniPaketReceptov(razveljavitev.paketId, false).PaketReceptov;
+                    var result = recepti.VrniPaketReceptov(razveljavitev.paketId, false);
+                    if (result.Status != S11StatusOperacije.USPESNO)
+                    {
+                        Helpers.ShowError(result);
+                        if (result.Status == S11StatusOperacije.NAPAKA)
+                            return;
+                    }
+                    PaketReceptov paketReceptov = result.PaketReceptov;
                     paketReceptov = new PaketReceptov
                     {
                         Id = razveljavitev.paketId,
@@ -475,6 +482,14 @@ namespace KonektorClient
                 {
                     
                     VrniNapotnicoV3Odgovor odgovor = napotnice.COSv3.VrniNapotnico(request.napotnicaId, request.pacientZzzsId, true);
+                    if (odgovor.Status != S11StatusOperacije.USPESNO)
+                    {
+                        Helpers.ShowError(odgovor);
+                        if (odgovor.Status == S11StatusOperacije.NAPAKA)
+                            return;
+                    }
+                    if (odgovor.Napotnica == null)
+                        return;
                     odgovor.Napotnica.RazlogRazveljavitveSifra = S36RazlogRazveljavitveNapotnice.NapakaVVnosu;
                     odgovor.Napotnica.RazlogRazveljavitve = "Razveljavitev";
                     var result = napotnice.COSv3.OddajRazveljavitevNapotnice(odgovor.Napotnica,napotnice.VrniStatusPrijave().Name, null);
@@ -568,6 +583,14 @@ namespace KonektorClient
                 Thread thread = new Thread(() =>
                 {
                     VrniNapotnicoV3Odgovor odgovor = napotnice.COSv3.VrniNapotnico(request.napotnicaId, request.pacientZzzsId, true);
+                    if (odgovor.Status != S11StatusOperacije.USPESNO)
+                    {
+                        Helpers.ShowError(odgovor);
+                        if (odgovor.Status == S11StatusOperacije.NAPAKA)
+                            return;
+                    }
+                    if (odgovor.DelovniNalog == null)
+                        return;
                     odgovor.DelovniNalog.RazlogRazveljavitveSifra = S36RazlogRazveljavitveNapotnice.NapakaVVnosu;
                     odgovor.DelovniNalog.RazlogRazveljavitve = "Razveljavitev";
                     var result = napotnice.COSv3.OddajRazveljavitevDelovnegaNaloga(odgovor.DelovniNalog,

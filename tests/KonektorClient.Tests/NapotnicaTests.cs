@@ -144,6 +144,12 @@ namespace KonektorClient.Tests
                 server.Emit("request-NapotnicaPDF", "{ \"id\": \"p1\", \"pacientZzzsId\": \"987654321\", \"idNapotnice\": \"x\", \"s3Url\": \"" + server.Uri + "files/x\" }");
                 Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));
 
+                server.Emit("request-NapotnicaRazveljavitev", "{ \"id\": \"r1\", \"napotnicaId\": \"x\", \"pacientZzzsId\": \"987654321\" }");
+                Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));
+
+                server.Emit("request-DelovniNalogRazveljavitev", "{ \"id\": \"r2\", \"napotnicaId\": \"x\", \"pacientZzzsId\": \"987654321\" }");
+                Assert.Contains("Napotnica x ne obstaja.", Tray.CloseForm("Napaka v eZdravju"));
+
                 Assert.Null(server.WaitFor("response-Napotnica", "\"id\":", 1));
             }
         }

@@ -87,6 +87,9 @@ namespace KonektorClient.Tests
                 server.Emit("request-ReceptPredpis", new JObject { ["id"] = "p1", ["data"] = Paket }.ToString());
                 Assert.Contains("Uporabnik ni prijavljen.", Tray.CloseForm("Napaka v eZdravju"));
 
+                server.Emit("request-ReceptRazveljavitevPredpis", "{ \"id\": \"r1\", \"paketId\": \"x\", \"predpisiId\": [\"1\"], \"razlog\": \"Napaka\" }");
+                Assert.Contains("Uporabnik ni prijavljen.", Tray.CloseForm("Napaka v eZdravju"));
+
                 Assert.Null(server.WaitFor("response-Recept", "\"id\":", 1));
             }
         }
