@@ -134,11 +134,11 @@ namespace Rallaro.IHISAdapter
         {
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.Load("IHIS2config.xml");
-            XmlNode testSystemNode = xmlDocument.SelectSingleNode("/IHIS2/Global/PinManagerMode");
-            if (testSystemNode != null)
+            XmlNode pinManagerNode = xmlDocument.SelectSingleNode("/IHIS2/Global/PinManagerMode");
+            if (pinManagerNode != null)
             {
                 // Pin manager mode is stored as "1" or "0", not as a boolean word.
-                testSystemNode.InnerText = isPinManagerOn ? "1" : "0";
+                pinManagerNode.InnerText = isPinManagerOn ? "1" : "0";
             }
             xmlDocument.Save("IHIS2config.xml");
         }
@@ -355,7 +355,7 @@ namespace Rallaro.IHISAdapter
 
         // Show status of communication
         [DllImport("IHIS2.dll", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public static extern int VerifySystem(int verifycationType, StringBuilder xmlData, ref int size);
+        public static extern int VerifySystem(int verificationType, StringBuilder xmlData, ref int size);
     }
 
     /// <summary>
