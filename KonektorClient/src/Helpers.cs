@@ -89,7 +89,7 @@ namespace KonektorClient
             }
 
             var config = new Config.Net.ConfigurationBuilder<IKonektorConfig>()
-                .UseJsonFile(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Assembly.GetExecutingAssembly().GetName().Name, "config.json"))
+                .UseJsonFile(configPath)
                 .Build();
 
             int currentConfigVersion = config.ConfigVersion;

@@ -216,7 +216,7 @@ namespace KonektorClient
             UpdateIcon();
         }
 
-        private void EPrescribtionLogout(object sender, EventArgs e)
+        private void EPrescriptionLogout(object sender, EventArgs e)
         {
             var status = recepti.Logout();
 
@@ -330,7 +330,7 @@ namespace KonektorClient
 
             if (session.LoggedIn)
             {
-                var status = recepti.VrniStatusPrijave();
+                var receptStatus = recepti.VrniStatusPrijave();
                 var napotnicaStatus = napotnice.VrniStatusPrijave();
                 // The zVEM status decides between its login and logout items below.
                 var zVemStatus = zVemConnect.VrniStatusPrijave();
@@ -343,36 +343,36 @@ namespace KonektorClient
                 currentUser.Font = new Font(currentUser.Font, FontStyle.Bold);
                 trayIcon.ContextMenuStrip.Items.Add(currentUser);
 
-                var label2 = new ToolStripMenuItem()
+                var pcLabel = new ToolStripMenuItem()
                 {
                     Text = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Konektor_ContextMenu_PC, session.PcName),
                     Enabled = false
                 };
-                trayIcon.ContextMenuStrip.Items.Add(label2);
+                trayIcon.ContextMenuStrip.Items.Add(pcLabel);
 
-                var label3 = new ToolStripMenuItem()
+                var zzzsLabel = new ToolStripMenuItem()
                 {
                     Text = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Konektor_ContextMenu_ZZZS, ihis.IsLoggedIn ? ihis.UserName : Properties.Resources.Konektor_ContextMenu_LoggedOut),
                     Enabled = false
                 };
-                trayIcon.ContextMenuStrip.Items.Add(label3);
+                trayIcon.ContextMenuStrip.Items.Add(zzzsLabel);
 
-                var label4 = new ToolStripMenuItem()
+                var prescriptionLabel = new ToolStripMenuItem()
                 {
-                    Text = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Konektor_ContextMenu_EPrescription, status.JePrijavljen ? status.Name : Properties.Resources.Konektor_ContextMenu_LoggedOut),
+                    Text = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Konektor_ContextMenu_EPrescription, receptStatus.JePrijavljen ? receptStatus.Name : Properties.Resources.Konektor_ContextMenu_LoggedOut),
                     Enabled = false
                 };
-                trayIcon.ContextMenuStrip.Items.Add(label4);
+                trayIcon.ContextMenuStrip.Items.Add(prescriptionLabel);
 
-                var label5 = new ToolStripMenuItem()
+                var referralLabel = new ToolStripMenuItem()
                 {
                     Text = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Konektor_ContextMenu_EReferral, napotnicaStatus.JePrijavljen ? napotnicaStatus.Name : Properties.Resources.Konektor_ContextMenu_LoggedOut),
                     Enabled = false
                 };
-                trayIcon.ContextMenuStrip.Items.Add(label5);
+                trayIcon.ContextMenuStrip.Items.Add(referralLabel);
 
-                var separator1 = new ToolStripSeparator();
-                trayIcon.ContextMenuStrip.Items.Add(separator1);
+                var statusSeparator = new ToolStripSeparator();
+                trayIcon.ContextMenuStrip.Items.Add(statusSeparator);
 
                 ToolStripMenuItem ihisStatusItem;
                 if (ihis.IsLoggedIn)
@@ -389,10 +389,10 @@ namespace KonektorClient
                 trayIcon.ContextMenuStrip.Items.Add(ihisStatusItem);
 
                 ToolStripMenuItem prescriptionStatusItem;
-                if (status.JePrijavljen)
+                if (receptStatus.JePrijavljen)
                 {
                     prescriptionStatusItem = new ToolStripMenuItem(Properties.Resources.Konektor_ContextMenu_EPrescription_LogOut);
-                    prescriptionStatusItem.Click += EPrescribtionLogout;
+                    prescriptionStatusItem.Click += EPrescriptionLogout;
                 }
                 else
                 {
@@ -493,7 +493,7 @@ namespace KonektorClient
                 case nameof(config.UsePinManager):
                     ihis.SetPinManager(config.UsePinManager);
                     IhisLogout(null, null);
-                    EPrescribtionLogout(null, null);
+                    EPrescriptionLogout(null, null);
                     EReferralLogout(null, null);
                     ZVemConnectLogout(null, null);
                     return;
@@ -503,7 +503,7 @@ namespace KonektorClient
                 case nameof(config.UseKdp):
                 case nameof(config.EHealthCertificateSerial):
                 case nameof(config.Bpi):
-                    EPrescribtionLogout(null, null);
+                    EPrescriptionLogout(null, null);
                     EReferralLogout(null, null);
                     ZVemConnectLogout(null, null);
                     break;

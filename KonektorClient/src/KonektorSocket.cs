@@ -46,7 +46,7 @@ namespace KonektorClient
             Initialize();
             config.PropertyChanged += Update;
         }
-        void Update(object e, PropertyChangedEventArgs args)
+        void Update(object sender, PropertyChangedEventArgs e)
         {
             if (socket.ServerUri != config.SelectedServer)
             {
@@ -434,7 +434,7 @@ namespace KonektorClient
                         return;
                 }
 
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri($"{request.s3Url}")) as HttpWebRequest;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(request.s3Url));
                 httpWebRequest.Method = "PUT";
                 using (var requestStream = httpWebRequest.GetRequestStream())
                 {
@@ -448,7 +448,7 @@ namespace KonektorClient
                         }
                     }
                 }
-                var response = httpWebRequest.GetResponse();
+                httpWebRequest.GetResponse();
 
                 var exchange = new KonektorExchange
                 {
